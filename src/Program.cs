@@ -13,7 +13,6 @@ namespace TPL_NET
 
         static void Main(string[] args)
         {
-            SpinWait sw = new SpinWait();
             int x = 10;
             Action<Object> NowyTask = async o =>
             {
