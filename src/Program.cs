@@ -19,13 +19,13 @@ namespace TPL_NET
                 EventWaitHandle ewh = o as EventWaitHandle;
                // CurrentId is null outside any task, so "UI" would label a direct call to the
                // lambda.
-               string i = Task.CurrentId.HasValue ? Task.CurrentId.Value.ToString() : "UI";
-                msg ("Start zadania nr " + i);
+               string nr = Task.CurrentId.HasValue ? Task.CurrentId.Value.ToString() : "UI";
+                msg ("Start zadania nr " + nr);
                 // The lambda is declared async but awaits nothing, so this Wait blocks the pool
                 // thread for the full second, and the start and end messages come from the same
                 // thread.
                 Task.Delay(1000).Wait();
-                msg ("Koniec zadania nr " + i);
+                msg ("Koniec zadania nr " + nr);
                 ewh.Set();
             };
 
